@@ -1,0 +1,29 @@
+using UnityEngine;
+
+//helper script for activating the sticky ability on the player avatar
+public class stickyScript : abilityScript {
+	Rigidbody2D ridBody;
+	// Use this for initialization
+	void Start () {
+		ridBody = gameObject.GetComponent<Rigidbody2D>();
+		m_abilityType = Ability.Sticky;
+	}
+	
+	// Update is called once per frame
+	void FixedUpdate () {
+	}
+	void OnCollisionEnter2D(Collision2D coll)
+	{
+		if(m_active)
+		{
+			ridBody.gravityScale = 0.0f;
+		}
+	}
+	void OnCollisionExit2D(Collision2D coll)
+	{
+		if(m_active)
+		{
+			ridBody.gravityScale = 1f;
+		}
+	}
+}
