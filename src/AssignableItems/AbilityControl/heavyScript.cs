@@ -22,7 +22,7 @@ public class HeavyScript : abilityScript {
 		rigidbody2D.drag = m_drag;
 		rigidbody2D.gravityScale = m_gravityScale;
 		
-		SpriteRenderer sprRender = gameObject.GetComponent<SpriteRenderer>();
+		SpriteRenderer sprRender = gameObject.GetComponentInChildren<SpriteRenderer>();
 		sprRender.sprite = m_image;
 		controlScript cs = gameObject.GetComponent<controlScript>();
 		prevJumpforce = cs.m_jumpForce;
