@@ -10,7 +10,7 @@ using Object = UnityEngine.Object;
 public static class Host
 {
 	static HashSet<GameObject> s_started = new HashSet<GameObject>();
-	static Dictionary<GameObject, Collision2D> s_contacts = new Dictionary<GameObject, Collision2D>();
+	static HashSet<GameObject> s_contacts = new HashSet<GameObject>();
 	static List<string> s_touches = new List<string>();
 	static List<string> s_leaves = new List<string>();
 
@@ -109,26 +109,23 @@ public static class Host
 		{
 			return;
 		}
-		foreach(GameObject other in s_contacts.Keys.ToList())
+		foreach(GameObject other in s_contacts.ToList())
 		{
 			Contact(player, other, "Stay");
 		}
-		foreach(GameObject other in s_touches.Select(GameObject.Find).Where(g => g && !s_contacts.ContainsKey(g)))
+		foreach(GameObject other in s_touches.Select(GameObject.Find).Where(g => g && !s_contacts.Contains(g)))
 		{
-			Collision2D collision = new Collision2D();
-			collision.relativeVelocity = player.GetComponent<Rigidbody2D>().velocity;
-			collision.contacts = new[]{new ContactPoint2D{otherCollider = player.GetComponent<Collider2D>()}};
-			s_contacts[other] = collision;
+			s_contacts.Add(other);
 			Contact(player, other, "Enter");
 		}
-		foreach(GameObject other in s_leaves.Select(GameObject.Find).Where(g => g && s_contacts.ContainsKey(g)))
+		foreach(GameObject other in s_leaves.Select(GameObject.Find).Where(g => g && s_contacts.Contains(g)))
 		{
 			Contact(player, other, "Exit");
 			s_contacts.Remove(other);
 		}
 	}
 
-	//a trigger's or a collision's message to both objects; none passes through a collider that is off or missing
+	//a trigger's or a collision's message to both objects, a new Collision2D each time; none passes through a collider that is off or missing
 	static void Contact(GameObject player, GameObject other, string phase)
 	{
 		Collider2D mine = player.GetComponent<Collider2D>();
@@ -144,8 +141,12 @@ public static class Host
 		}
 		else
 		{
-			player.SendMessage("OnCollision" + phase + "2D", s_contacts[other]);
-			other.SendMessage("OnCollision" + phase + "2D", s_contacts[other]);
+			Collision2D collision = new Collision2D();
+			collision.collider = theirs;
+			collision.relativeVelocity = player.GetComponent<Rigidbody2D>().velocity;
+			collision.contacts = new[]{new ContactPoint2D{otherCollider = mine}};
+			player.SendMessage("OnCollision" + phase + "2D", collision);
+			other.SendMessage("OnCollision" + phase + "2D", collision);
 		}
 	}
 

@@ -112,6 +112,12 @@ public class GameTests
 		float letGo = Body.velocity.y;
 		Host.Line("up 3");
 		Assert.Equal(letGo, Body.velocity.y);
+
+		//jump off the floor, land on the platform and walk off it: no jump in mid-air
+		Play("tutLevel1", "touch floor", "up", "leave floor", "touch platform", "leave platform", "");
+		float offLedge = Body.velocity.y;
+		Host.Line("up");
+		Assert.Equal(offLedge, Body.velocity.y);
 	}
 
 	[Fact]
@@ -165,12 +171,19 @@ public class GameTests
 	}
 
 	[Fact]
-	public void Sticky_HasNoGravityWhileTouching()
+	public void Sticky_HasNoGravityWhileTouchingAnything()
 	{
-		Play("tutLevel1", "tab", "tab", "tab", "touch floor");
+		Play("tutLevel1");
+		GameObject.Find("Player").GetComponent<stickyScript>().m_gravityScale = 0.5f;
+		Host.Line("tab");
+		Host.Line("tab");
+		Host.Line("tab");
+		Host.Line("touch floor touch platform");
 		Assert.Equal(0, Body.gravityScale);
 		Host.Line("leave floor");
-		Assert.Equal(1, Body.gravityScale);
+		Assert.Equal(0, Body.gravityScale);
+		Host.Line("leave platform");
+		Assert.Equal(0.5f, Body.gravityScale);
 	}
 
 	[Fact]
@@ -181,6 +194,7 @@ public class GameTests
 		Host.Line("touch current 2");
 		Assert.Contains("play float", Debug.s_output);
 		Host.Line("");
+		Assert.DoesNotContain("play float", Debug.s_output);
 		float push = GameObject.Find("current").GetComponent<currentScript>().m_Strength * Time.deltaTime / Body.mass;
 		Assert.Equal(-0.5f * push, Body.velocity.x, 3);
 		Assert.Equal(0.866f * push, Body.velocity.y, 3);

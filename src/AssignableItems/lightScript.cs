@@ -25,11 +25,14 @@ public class lightScript : abilityScript {
 		if(m_active && collider.gameObject.tag == "Current")
 		{
 			m_floatForce = (Vector2)(collider.gameObject.transform.rotation * (collider.gameObject.GetComponent<currentScript>().m_Strength * Vector2.up));
-			m_isFloating = true;
 			
 			//make a noise when entering a floating zone
-			audio.clip = m_FloatSound;
-			audio.Play();
+			if(!m_isFloating)
+			{
+				audio.clip = m_FloatSound;
+				audio.Play();
+			}
+			m_isFloating = true;
 		}
 	}
 	//deactivates the light ability and stops floating

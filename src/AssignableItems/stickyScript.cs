@@ -3,6 +3,7 @@ using UnityEngine;
 //helper script for activating the sticky ability on the player avatar
 public class stickyScript : abilityScript {
 	Rigidbody2D ridBody;
+	int m_contactCount;
 	// Use this for initialization
 	void Start () {
 		ridBody = gameObject.GetComponent<Rigidbody2D>();
@@ -14,6 +15,7 @@ public class stickyScript : abilityScript {
 	}
 	void OnCollisionEnter2D(Collision2D coll)
 	{
+		m_contactCount++;
 		if(m_active)
 		{
 			ridBody.gravityScale = 0.0f;
@@ -21,9 +23,10 @@ public class stickyScript : abilityScript {
 	}
 	void OnCollisionExit2D(Collision2D coll)
 	{
-		if(m_active)
+		m_contactCount--;
+		if(m_active && m_contactCount == 0)
 		{
-			ridBody.gravityScale = 1f;
+			ridBody.gravityScale = m_gravityScale;
 		}
 	}
 }

@@ -14,7 +14,7 @@ public class controlScript : MonoBehaviour {
 	private bool m_jump;
 	private bool m_grounded;
 	private Vector3 m_startingPosition;
-	private List<Collision2D> listOfColliders = new List<Collision2D>();
+	private List<Collider2D> listOfColliders = new List<Collider2D>();
 	public bool m_facingRight = true;
 	
 	public float m_streachFactor = 1.2f;
@@ -224,7 +224,7 @@ public class controlScript : MonoBehaviour {
 			audio.Play();
 		}
 		
-		listOfColliders.Add(collision);
+		listOfColliders.Add(collision.collider);
 		if(collision.contacts[0].otherCollider == m_bottomCollider)
 		{
 			m_grounded = true;				
@@ -234,11 +234,10 @@ public class controlScript : MonoBehaviour {
 	
 	void OnCollisionExit2D(Collision2D collision)
 	{
+		listOfColliders.Remove(collision.collider);
 		if(m_grounded == true && collision.contacts[0].otherCollider == m_bottomCollider)
 		{
 			//only the floor it is still grounded
-			listOfColliders.Remove(collision);
-			
 			if(listOfColliders.Count == 0)
 			{
 				m_grounded = false;

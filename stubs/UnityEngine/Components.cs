@@ -30,6 +30,7 @@ namespace UnityEngine
 
 	public class Collision2D
 	{
+		public Collider2D collider;
 		public Vector2 relativeVelocity;
 		public ContactPoint2D[] contacts;
 	}
