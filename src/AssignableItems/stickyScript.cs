@@ -2,11 +2,11 @@ using UnityEngine;
 
 //helper script for activating the sticky ability on the player avatar
 public class stickyScript : abilityScript {
-	Rigidbody2D ridBody;
+	Rigidbody2D m_rigidbody;
 	int m_contactCount;
 	// Use this for initialization
 	void Start () {
-		ridBody = gameObject.GetComponent<Rigidbody2D>();
+		m_rigidbody = gameObject.GetComponent<Rigidbody2D>();
 		m_abilityType = Ability.Sticky;
 	}
 	
@@ -18,7 +18,7 @@ public class stickyScript : abilityScript {
 		m_contactCount++;
 		if(m_active)
 		{
-			ridBody.gravityScale = 0.0f;
+			m_rigidbody.gravityScale = 0.0f;
 		}
 	}
 	void OnCollisionExit2D(Collision2D coll)
@@ -26,7 +26,7 @@ public class stickyScript : abilityScript {
 		m_contactCount--;
 		if(m_active && m_contactCount == 0)
 		{
-			ridBody.gravityScale = m_gravityScale;
+			m_rigidbody.gravityScale = m_gravityScale;
 		}
 	}
 }
