@@ -22,7 +22,7 @@ public class abilityScript : MonoBehaviour {
 	protected Ability m_abilityType = Ability.None;
 	public string m_animName = "normal";
 	
-	public static Dictionary<Ability,Color> s_colors = new Dictionary<Ability, Color>(5){{Ability.None,Color.black},
+	public static Dictionary<Ability,Color> s_colors = new Dictionary<Ability, Color>((int)Ability.AbilitySize){{Ability.None,Color.black},
 																				  {Ability.Bouncy,Color.yellow},
 																				  {Ability.Light,Color.cyan},
 																				  {Ability.Heavy,Color.red},
