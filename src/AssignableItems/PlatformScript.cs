@@ -11,7 +11,7 @@ public class PlatformScript : MonoBehaviour {
 	public List<Sprite> cornersFloat; 
 	
 	public bool isCorner;
-	public PlatformScript.Corners corner = PlatformScript.Corners.TopLeft;
+	public Corners corner = Corners.TopLeft;
 	public enum Corners {TopLeft, TopRight, BottomLeft, BottomRight, NumCorners};
 	// Use this for initialization
 	void Start () {

@@ -24,7 +24,7 @@ public class lightScript : abilityScript {
 		//change floating behavior upon entering a floating zone
 		if(m_active && collider.gameObject.tag == "Current")
 		{
-			m_floatForce = (Vector2)(collider.gameObject.transform.rotation * (collider.gameObject.GetComponent<currentScript>().m_Strength * Vector2.up));
+			m_floatForce = collider.gameObject.transform.rotation * (collider.gameObject.GetComponent<currentScript>().m_Strength * Vector2.up);
 			
 			//make a noise when entering a floating zone
 			if(!m_isFloating)
